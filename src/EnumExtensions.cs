@@ -197,7 +197,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         }
 
         /// <summary>
-        /// Returns the normalised header itself when there is no transfer type, when Generico has
+        /// Returns the normalised header itself when there is no transfer type, when PlantillaRalrolio has
         /// no file type or an unlisted one, or when the transfer type has no case. Returns an empty
         /// string when the chosen enum has no member of that name.
         /// </summary>
@@ -213,7 +213,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
             {
                 switch (tipoTraspaso.Value)
                 {
-                    case TiposTraspasoExcelEnum.Generico:
+                    case TiposTraspasoExcelEnum.PlantillaRalrolio:
                         if (trabajadorEmpresa != null)
                         {
                             switch (trabajadorEmpresa.Value)
