@@ -706,7 +706,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
                     {
                         apellido = elementos[0];
                         segundoApellido = elementos[1] + " " + elementos[2] + " " + elementos[3].Replace(",", "");
-                        nombre = elementos[3] + " " + elementos[4];
+                        nombre = elementos[4] + " " + elementos[5];
                     }
                     else
                     {
