@@ -19,7 +19,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         {
             if(fieldValue == null)
             {
-                return null;
+                return string.Empty;
             }
             return ((Enum)fieldValue).GetValueAttribute();
         }
