@@ -180,7 +180,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         {
             if (!string.IsNullOrEmpty(source))
             {
-                return decimal.Parse(source);
+                return decimal.TryParse(source, out decimal value) ? value : decimal.Zero;
             }
             return decimal.Zero;
         }

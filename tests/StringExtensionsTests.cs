@@ -44,6 +44,7 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
         {
             Assert.Equal(12.5m, "12,5".SafeToDecimal());
             Assert.Equal(0m, ((string)null).SafeToDecimal());
+            Assert.Equal(0m, "12x".SafeToDecimal());
             Assert.Equal(42, "42".SafeToInteger());
             Assert.Equal(0, "4x".SafeToInteger());
             Assert.Equal(new DateTime(2024, 3, 15), "15/03/2024".ToDateTime());
