@@ -43,13 +43,9 @@ namespace Ralrolio.Core.Infraestructure.Utils
         {
             if (Results == null || Results.Count == 0)
             {
-                return false;
+                return ResultsErrors != null && ResultsErrors.Count > 0;
             }
             if (Results.All(x => x))
-            {
-                return false;
-            }
-            if (ResultsErrors == null || ResultsErrors.Count == 0)
             {
                 return false;
             }

@@ -29,7 +29,7 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
             conFallos.AddError(true);
             conFallos.AddError(false);
             conFallos.AddError(true);
-            Assert.False(conFallos.HasErrors());
+            Assert.True(conFallos.HasErrors());
             conFallos.AddError("Falta el NIF");
             Assert.True(conFallos.HasErrors());
             Assert.Equal($"Se han encontrado error durante el proceso.{Environment.NewLine}2/3 realizados correctamente", conFallos.BuildMessage());
@@ -37,7 +37,7 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
             var soloTextos = new ResultMessage { Results = null };
             soloTextos.AddError("Falta el NIF");
             soloTextos.AddError("Fecha no válida");
-            Assert.False(soloTextos.HasErrors());
+            Assert.True(soloTextos.HasErrors());
             Assert.Equal($"ERROR: Falta el NIF{Environment.NewLine}ERROR: Fecha no válida{Environment.NewLine}", soloTextos.BuildMessage());
             Assert.Equal(string.Empty, new ResultMessage().BuildMessage());
         }
