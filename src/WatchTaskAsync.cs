@@ -27,11 +27,20 @@ namespace Ralrolio.Core.Infraestructure.Utils
 
         private async void Watch(Task<T> task)
         {
-            await task;
+            // Aunque la tarea ya haya terminado, no avisa dentro del constructor, antes de que el llamante se suscriba
+            await System.Threading.Tasks.Task.Yield();
+            try
+            {
+                await task;
+            }
+            catch (Exception)
+            {
+                // Una tarea fallida o cancelada también avisa, con el valor por defecto; el fallo queda en Task
+            }
 
             if (OnTaskCompleted != null)
             {
-                OnTaskCompleted(task.Result, new EventArgs());
+                OnTaskCompleted(task.Status == TaskStatus.RanToCompletion ? task.Result : default(T), new EventArgs());
             }
         }
 

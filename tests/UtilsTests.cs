@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -54,6 +56,44 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
 
             Assert.Same(aviso.Task, await Task.WhenAny(aviso.Task, Task.Delay(TimeSpan.FromSeconds(10))));
             Assert.Equal(42, aviso.Task.Result);
+        }
+
+        // Guarda los avisos pendientes, como la cola de mensajes de una interfaz de usuario
+        private class ColaDeAvisos : SynchronizationContext
+        {
+            public readonly Queue<Action> Pendientes = new Queue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Pendientes.Enqueue(() => d(state));
+            }
+        }
+
+        [Fact]
+        public void AvisaAunqueLaTareaYaHayaTerminadoOHayaFallado()
+        {
+            var anterior = SynchronizationContext.Current;
+            var cola = new ColaDeAvisos();
+            SynchronizationContext.SetSynchronizationContext(cola);
+            try
+            {
+                var fallida = new TaskCompletionSource<int>();
+                fallida.SetException(new InvalidOperationException());
+                var avisos = new List<int>();
+                new WatchTaskAsync<int>(Task.FromResult(7)).OnTaskCompleted += (resultado, e) => avisos.Add(resultado);
+                new WatchTaskAsync<int>(fallida.Task).OnTaskCompleted += (resultado, e) => avisos.Add(resultado);
+
+                while (cola.Pendientes.Count > 0)
+                {
+                    cola.Pendientes.Dequeue()();
+                }
+
+                Assert.Equal(new[] { 7, 0 }, avisos);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(anterior);
+            }
         }
     }
 }
