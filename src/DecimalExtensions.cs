@@ -92,7 +92,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         {
             if (decimals == 3)
             {
-                return Convert.ToString(decimal.ToInt32(value.Redondear() * 1000));
+                return Convert.ToString(decimal.ToInt32(value.Redondear(3) * 1000));
             }
 
             return Convert.ToString(decimal.ToInt32(value.Redondear() * 100));

@@ -148,6 +148,7 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
             Assert.Equal("0", ((decimal?)null).ValorSiltra());
             Assert.Equal("-250", (-2.5m).ValorSiltra());
             Assert.Equal("1250", 1.25m.ValorSiltra(3));
+            Assert.Equal("1235", 1.2345m.ValorSiltra(3));
             Assert.Equal("20240305", new DateTime(2024, 3, 5).ValorSiltra());
             Assert.Equal("00000000", ((DateTime?)null).ValorSiltra());
             Assert.Equal("05032024", ((DateTime?)new DateTime(2024, 3, 5)).ValorAEAT());
