@@ -316,22 +316,22 @@ namespace Ralrolio.Core.Infraestructure.Utils
                 case 1:
                 case 2:
                 case 3:
-                    firstDate = new DateTime(date.Year, 3, 1);
+                    firstDate = new DateTime(date.Year, 3, 31);
                     break;
                 case 4:
                 case 5:
                 case 6:
-                    firstDate = new DateTime(date.Year, 6, 1);
+                    firstDate = new DateTime(date.Year, 6, 30);
                     break;
                 case 7:
                 case 8:
                 case 9:
-                    firstDate = new DateTime(date.Year, 9, 1);
+                    firstDate = new DateTime(date.Year, 9, 30);
                     break;
                 case 10:
                 case 11:
                 case 12:
-                    firstDate = new DateTime(date.Year, 12, 1);
+                    firstDate = new DateTime(date.Year, 12, 31);
                     break;
             }
 

@@ -30,8 +30,8 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
             Assert.False(fecha.IsLastMonthQuarter());
             Assert.True(new DateTime(2024, 6, 1).IsLastMonthQuarter());
             Assert.Equal(new DateTime(2024, 7, 1), new DateTime(2024, 8, 20).GetFirstDateQuarter());
-            Assert.Equal(new DateTime(2024, 9, 1), new DateTime(2024, 8, 20).GetLastDateQuarter());
-            Assert.Equal(new DateTime(2024, 12, 1), new DateTime(2024, 10, 3).GetLastDateQuarter());
+            Assert.Equal(new DateTime(2024, 9, 30), new DateTime(2024, 8, 20).GetLastDateQuarter());
+            Assert.Equal(new DateTime(2024, 12, 31), new DateTime(2024, 10, 3).GetLastDateQuarter());
             Assert.Equal("febrero 2024", fecha.MonthYear());
             Assert.Equal("febrero", fecha.MonthName());
             Assert.Equal("25/11/2024", ((DateTime?)new DateTime(2024, 11, 25)).SafeString());
