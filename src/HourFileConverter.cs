@@ -11,7 +11,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
 
         public override string FieldToString(object fieldValue)
         {
-            return fieldValue.ToString().Replace(":", "");
+            return fieldValue?.ToString().Replace(":", "") ?? string.Empty;
         }
     }
 }

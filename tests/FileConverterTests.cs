@@ -65,12 +65,12 @@ namespace Ralrolio.Core.Infraestructure.Utils.Tests
         [Fact]
         public void EscribeLosCamposVaciosYLosLeeComoNulos()
         {
-            var vacio = new RegistroMovimiento { Hora = "00:00" };
+            var vacio = new RegistroMovimiento();
 
             var linea = engine.WriteString(new[] { vacio }).TrimEnd('\r', '\n');
             var registro = engine.ReadString(linea)[0];
 
-            Assert.Equal("000000000000000000000000 ", linea);
+            Assert.Equal("00000000000000    000000 ", linea);
             Assert.Null(registro.Fecha);
             Assert.Equal(0m, registro.Importe);
             Assert.Equal(0, registro.Horas);
