@@ -1,5 +1,3 @@
-using System;
-
 namespace Ralrolio.Core.Infraestructure.Utils
 {
     public static class BoolExtensions
@@ -25,7 +23,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
             {
                 return null;
             }
-            return Convert.ToBoolean(source.Value);
+            return source.Value;
         }
 
         #region "Formatos"
@@ -39,7 +37,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
 
         public static string ValorSiltra(this bool? valor)
         {
-            string val = ' '.ToString();
+            string val = " ";
             if (valor.HasValue)
             {
                 if (valor.Value) val = "S";

@@ -26,7 +26,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
             {
                 return null;
             }
-            return Convert.ToDateTime(valor.Value);
+            return valor.Value;
         }
         
         public static DateTime ObtenerReferencia(this DateTime fecha, int anyo, int mes)
@@ -168,7 +168,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         public static int NumDias(DateTime desde, DateTime hasta, DayOfWeek dia)
         {
             if (desde > hasta) { return 0; }
-            decimal numDias = 0;
+            int numDias = 0;
             DateTime fecha = new DateTime(desde.Year, desde.Month, desde.Day, 0, 0, 0);
             do
             {
@@ -176,7 +176,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
                 fecha = fecha.AddDays(1);
             }
             while (fecha <= hasta);
-            return (int)numDias;
+            return numDias;
         }
 
         #region "Formatos"

@@ -1,7 +1,6 @@
 namespace Ralrolio.Core.Infraestructure.Utils
 {
     using FileHelpers;
-    using Ralrolio.Core.Infraestructure.Utils;
 
     public class DateTimeFileConverter : ConverterBase
     {

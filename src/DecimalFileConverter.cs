@@ -1,5 +1,4 @@
 using System;
-using Ralrolio.Core.Infraestructure.Utils;
 using FileHelpers;
 
 namespace Ralrolio.Core.Infraestructure.Utils

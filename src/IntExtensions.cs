@@ -1,5 +1,3 @@
-using System;
-
 namespace Ralrolio.Core.Infraestructure.Utils
 {
     public static class IntExtensions
@@ -28,7 +26,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
             {
                 return null;
             }
-            return Convert.ToInt32(valor.Value);
+            return valor.Value;
         }
     }
 }

@@ -615,7 +615,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
 
             return str.Length <= n
                 ? Enumerable.Range(0, 1).Select(i => str)
-                : Enumerable.Range(0, System.Convert.ToInt32((System.Convert.ToDecimal(str.Length) / System.Convert.ToDecimal(n)).RedondearCeiling()))
+                : Enumerable.Range(0, Convert.ToInt32((Convert.ToDecimal(str.Length) / n).RedondearCeiling()))
                     .Select(i => str.SubstringSafe(i * n, n));
         }
 
@@ -767,7 +767,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
         /// <returns></returns>
         public static string ConceptoComparer(this string source)
         {
-            return RemoveAccents(source.Safe()).TrimStart(new char[] { }).TrimEnd(new char[] { }).ToUpper();
+            return RemoveAccents(source.Safe()).TrimStart().TrimEnd().ToUpper();
         }
     }
 }
