@@ -310,32 +310,32 @@ namespace Ralrolio.Core.Infraestructure.Utils
 
         public static DateTime GetLastDateQuarter(this DateTime date)
         {
-            DateTime firstDate = date;
+            DateTime lastDate = date;
             switch (date.Month)
             {
                 case 1:
                 case 2:
                 case 3:
-                    firstDate = new DateTime(date.Year, 3, 31);
+                    lastDate = new DateTime(date.Year, 3, 31);
                     break;
                 case 4:
                 case 5:
                 case 6:
-                    firstDate = new DateTime(date.Year, 6, 30);
+                    lastDate = new DateTime(date.Year, 6, 30);
                     break;
                 case 7:
                 case 8:
                 case 9:
-                    firstDate = new DateTime(date.Year, 9, 30);
+                    lastDate = new DateTime(date.Year, 9, 30);
                     break;
                 case 10:
                 case 11:
                 case 12:
-                    firstDate = new DateTime(date.Year, 12, 31);
+                    lastDate = new DateTime(date.Year, 12, 31);
                     break;
             }
 
-            return firstDate;
+            return lastDate;
         }
     }
 }

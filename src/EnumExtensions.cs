@@ -106,22 +106,22 @@ namespace Ralrolio.Core.Infraestructure.Utils
             var resultDictionary = new Dictionary<TEnum, string>();
             foreach (var value in values)
             {
-                var value1 = string.Empty;
+                var label = string.Empty;
                 if (useDescriptionAttribute)
                 {
-                    value1 = (value as System.Enum).GetDescription();
+                    label = (value as System.Enum).GetDescription();
                 }
                 else
                 {
-                    value1 = ResourceProviderFactory.TranslateLabel(value.ToString());
+                    label = ResourceProviderFactory.TranslateLabel(value.ToString());
                 }
 
                 if (includeValueAtribute)
                 {
-                    value1 = $"{(value as System.Enum).GetValueAttribute()} - {value1}";
+                    label = $"{(value as System.Enum).GetValueAttribute()} - {label}";
                 }
 
-                resultDictionary.Add(value, value1);
+                resultDictionary.Add(value, label);
             }
 
             return resultDictionary;
@@ -161,14 +161,14 @@ namespace Ralrolio.Core.Infraestructure.Utils
             var resultDictionary = new Dictionary<TEnum, string>();
             foreach (var value in enumValues)
             {
-                var value1 = string.Empty;
+                var label = string.Empty;
                 if (useDescriptionAttribute)
                 {
-                    value1 = (value as System.Enum).GetDescription();
+                    label = (value as System.Enum).GetDescription();
                 }
                 else
                 {
-                    value1 = ResourceProviderFactory.TranslateLabel(resourcePrefix + value);
+                    label = ResourceProviderFactory.TranslateLabel(resourcePrefix + value);
                 }
 
                 if (includeEnum)
@@ -180,10 +180,10 @@ namespace Ralrolio.Core.Infraestructure.Utils
                         separator = " - ";
                     }
 
-                    value1 = $"{value}{separator}{value1}";
+                    label = $"{value}{separator}{label}";
                 }
 
-                resultDictionary.Add(value, value1);
+                resultDictionary.Add(value, label);
             }
 
             return resultDictionary;

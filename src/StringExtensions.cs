@@ -340,18 +340,16 @@ namespace Ralrolio.Core.Infraestructure.Utils
         public static string FormatearParaCeldas(this string source)
         {
 
-            string src = String.Empty;
+            string resultado = String.Empty;
 
-            var aux = Safe(source).ToCharArray();
-
-            foreach (var letra in aux)
+            foreach (var letra in Safe(source).ToCharArray())
             {
-                src += src.Length == 0 ? String.Empty : "   ";
+                resultado += resultado.Length == 0 ? String.Empty : "   ";
 
-                src += letra.ToString();
+                resultado += letra.ToString();
             }
 
-            return src;
+            return resultado;
         }
 
         /// <summary>
@@ -566,10 +564,10 @@ namespace Ralrolio.Core.Infraestructure.Utils
         /// <returns></returns>
         public static bool EsPersonaJuridica(this string nifCif)
         {
-            var space = @"[ABCDFGJNPQRSUW]";
+            var patron = @"[ABCDFGJNPQRSUW]";
             if (nifCif != null
                 && nifCif.Length == 9
-                && Regex.Match(nifCif.Substring(0, 1), space).Success)
+                && Regex.Match(nifCif.Substring(0, 1), patron).Success)
             {
                 return true;
             }
@@ -588,11 +586,11 @@ namespace Ralrolio.Core.Infraestructure.Utils
         /// <returns></returns>
         public static bool EsPersonaFisica(this string nifCif)
         {
-            var space = @"[XYZ0-9]";
+            var patron = @"[XYZ0-9]";
             if (nifCif != null
                 && nifCif.Length <= 9
                 && nifCif.Length > 0
-                && Regex.Match(nifCif.Substring(0, 1), space).Success)
+                && Regex.Match(nifCif.Substring(0, 1), patron).Success)
             {
                 return true;
             }
@@ -631,19 +629,19 @@ namespace Ralrolio.Core.Infraestructure.Utils
             }
             String[] substrings = nombreCompleto.Trim().Split(delimiter);
             List<string> elementos = new List<string>();
-            var iteración = string.Empty;
+            var prefijo = string.Empty;
 
             #region Deducción de apellidos y nombres
             foreach (var item in substrings)
             {
                 if (nexo.Contains(item.ToLower()))
                 {
-                    iteración = iteración + item + " ";
+                    prefijo = prefijo + item + " ";
                 }
                 else if (!item.Equals("") && !item.Equals(","))
                 {
-                    elementos.Add(iteración + item);
-                    iteración = string.Empty;
+                    elementos.Add(prefijo + item);
+                    prefijo = string.Empty;
                 }
             }
             #endregion
