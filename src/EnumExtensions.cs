@@ -19,8 +19,7 @@ namespace Ralrolio.Core.Infraestructure.Utils
     {
         public static IList<TEnum> GetEnumValues<TEnum>()
         {
-            var result = new List<TEnum>(typeof(TEnum).GetEnumValues().Cast<TEnum>().ToList());
-            return result;
+            return new List<TEnum>(typeof(TEnum).GetEnumValues().Cast<TEnum>().ToList());
         }
 
         /// <summary>

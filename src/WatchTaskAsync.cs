@@ -6,8 +6,6 @@ namespace Ralrolio.Core.Infraestructure.Utils
 {
     public class WatchTaskAsync<T>
     {
-        private Task task;
-
         public Task<T> Task { get; private set; }
 
         public CancellationTokenSource TokenSource { get; set; }
